@@ -29,7 +29,7 @@ public class boatColider : MonoBehaviour {
 	void OnTriggerEnter (Collider other) {
 		if (other.gameObject.tag == "boat") {
 			if (level == 5) {
-				ship.GetComponent<BoatController> ().enabled = false;
+				ship.GetComponent<Engine> ().enabled = false;
 				ship.transform.position = resetShip.transform.position;
 				ship.transform.rotation = resetShip.transform.rotation;
 				ship.transform.FindChild ("Plane").gameObject.SetActive (true);
@@ -39,7 +39,7 @@ public class boatColider : MonoBehaviour {
 				car3.transform.FindChild ("Componets").gameObject.SetActive (true);
 				levelControl.transform.GetChild (detectCollision.level - 1).transform.GetChild (0).gameObject.SetActive (true);
 			} else if (level == 6) {
-				ship.GetComponent<BoatController> ().enabled = false;
+				ship.GetComponent<Engine> ().enabled = false;
 				ship.transform.position = resetShip.transform.position;
 				ship.transform.rotation = resetShip.transform.rotation;
 				ship.transform.FindChild ("Plane").gameObject.SetActive (true);
@@ -47,7 +47,7 @@ public class boatColider : MonoBehaviour {
 				StartCoroutine ("Method");
 			} else {
 				canvas.transform.FindChild ("levelComplete").gameObject.SetActive (true);
-				other.gameObject.GetComponentInParent<BoatController> ().enabled = false;
+				other.gameObject.GetComponentInParent<Engine> ().enabled = false;
 				unlockLevel = PlayerPrefs.GetInt ("UnlockLevels");
 				// Unlocks only on finishing the newest unlocked level; finishing level 10 unlocks
 				// nothing further.

@@ -65,7 +65,7 @@ public class levelController : MonoBehaviour {
             boatCamera.SetActive(true);
             canvas.transform.FindChild("boatControl").gameObject.SetActive(true);
 			rings.SetActive(true);
-			ship.GetComponent<BoatController>().enabled = true;
+			ship.GetComponent<Engine>().enabled = true;
 			ship.transform.FindChild("Plane").gameObject.SetActive(false);
 			// Cars[0] is moved here but not activated in this branch.
 			Cars[0].transform.position = tempPos[5].transform.position;
