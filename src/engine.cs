@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Engine : MonoBehaviour {
 	public Rigidbody rb;
-	float temp;
+	float steeredY;
 
 	// Use this for initialization
 	void Start() {
@@ -10,13 +10,13 @@ public class Engine : MonoBehaviour {
 	}
 
 	void FixedUpdate() {
-		// temp is the rotation's raw y component nudged by up to 0.03 per physics step.
-		temp = transform.rotation.y + Input.GetAxis("Horizontal") * 0.03f;
+		// steeredY is the rotation's raw y component nudged by up to 0.03 per physics step.
+		steeredY = transform.rotation.y + Input.GetAxis("Horizontal") * 0.03f;
 		rb.AddForce( transform.forward * Input.GetAxis("Vertical")*50);
 		if (Input.GetAxis("Horizontal") != 0) {
 			// Steering alone still pushes forward by 20, so the boat moves while turning.
 			rb.AddForce( transform.forward * 20);
-			transform.rotation = new Quaternion (transform.rotation.x, temp,transform.rotation.z, transform.rotation.w);
+			transform.rotation = new Quaternion (transform.rotation.x, steeredY,transform.rotation.z, transform.rotation.w);
 		}
 	}
 }
